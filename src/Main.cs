@@ -27,7 +27,7 @@ namespace LIBRARY1
         public static string extrafıle2_link;
         public static string extrafıle2_name;
 
-        static FireBaseConnnection con = new FireBaseConnnection();
+        public static FireBaseConnnection con = new FireBaseConnnection();
 
 
         public void VeriAl()
