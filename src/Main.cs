@@ -60,6 +60,8 @@ namespace LIBRARY1
                 if (update_start == 1)
                 {
                     WebClient wClient = new WebClient();
+                    wClient.DownloadFileCompleted += new AsyncCompletedEventHandler(WClient_DownloadFileCompleted);
+                    wClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(WClient_DownloadProgressChanged);
                     if (file_counter == 0)
                     {
                         wClient.DownloadFileAsync(new Uri(update_link), update_location);
@@ -76,8 +78,6 @@ namespace LIBRARY1
                     {
                         wClient.DownloadFileAsync(new Uri(extrafıle2_link), update_location);
                     }
-                    wClient.DownloadFileCompleted += new AsyncCompletedEventHandler(WClient_DownloadFileCompleted);
-                    wClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(WClient_DownloadProgressChanged);
                 }
             }
         }
@@ -88,6 +88,7 @@ namespace LIBRARY1
 
         private void WClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled) return;
             status = 100;
             file_counter++;
         }

@@ -60,7 +60,8 @@ public class MainTests
         var main = ReadRecord();
         Main.file_counter = 0;
         Main.update_location = Path.GetTempFileName();
-        foreach (var (gec, start) in new[] { (0, 1), (1, 0) })
+        Main.update_link += "x";
+        foreach (var (gec, start) in new[] { (0, 1), (1, 0), (1, 1) })
         {
             Main.update_gec = gec;
             Main.update_start = start;

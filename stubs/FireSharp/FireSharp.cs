@@ -1,5 +1,4 @@
 // Stand-in for the FireSharp client: the members LIBRARY1 calls, over the Firebase Realtime Database REST interface.
-using System;
 using System.Net;
 using FireSharp.Interfaces;
 using FireSharp.Response;
@@ -32,7 +31,7 @@ namespace FireSharp
         public FirebaseResponse Get(string path)
         {
             using (var web = new WebClient())
-                return new FirebaseResponse(web.DownloadString(config.BasePath + path + ".json?auth=" + Uri.EscapeDataString(config.AuthSecret ?? "")));
+                return new FirebaseResponse(web.DownloadString(config.BasePath + path + ".json?auth=" + config.AuthSecret));
         }
     }
 }
