@@ -49,7 +49,7 @@ namespace LIBRARY1
                 extrafıle2_link = gelen_veri.extrafile2_link;
                 extrafıle2_name = gelen_veri.extrafile2_name;
             }
-            catch (Exception e) { }
+            catch (Exception) { }
 
         }
 
