@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Xml.Serialization;
 using System.Net;
 using FireSharp;
 using FireSharp.Config;
